@@ -1,0 +1,6 @@
+namespace ShareServer.ClientLibrary
+{
+    public class Client
+    {
+    }
+}
