@@ -36,6 +36,7 @@ namespace ShareServer.ClientLibrary
         private int mTimeout;
         private GetResponseInvoker mGetResponseInvoker;
         private ShareServerWebResponse mResponse;
+        private System.IO.MemoryStream mRequestStream;
 
         private delegate WebResponse GetResponseInvoker();
 
@@ -86,6 +87,15 @@ namespace ShareServer.ClientLibrary
                 mResponse = ObtainResponse();
             }
             return mResponse;
+        }
+
+        public override System.IO.Stream GetRequestStream()
+        {
+            if (mRequestStream == null)
+            {
+                mRequestStream = new System.IO.MemoryStream();
+            }
+            return mRequestStream;
         }
         #endregion
 
@@ -140,7 +150,10 @@ namespace ShareServer.ClientLibrary
                 if (method == MethodPutFile)
                 {
                     FileData FileData = new FileData();
+                    FileData.FilePath = ObtainRealUrl(mUri.AbsolutePath.Substring(1));
+                    FileData.Bytes = mRequestStream.ToArray();
                     remoteObject.PutFile(FileData);
+                    return new ShareServerWebResponse(mUri);
                 }
                 else if (method == MethodGetFile || method == MethodAlternativeGetFile)
                 {
