@@ -23,14 +23,10 @@ namespace Microsoft.VisualBasic
         No = 7
     }
 
-    public sealed class Interaction
+    public class Interaction
     {
         private const int ButtonsMask = 0x0F;
         private const int IconMask = 0x70;
-
-        private Interaction()
-        {
-        }
 
         public static MsgBoxResult MsgBox(object Prompt, MsgBoxStyle Buttons)
         {
