@@ -47,19 +47,19 @@ namespace ShareServer.ClientLibrary
             UriBuilder builder = new UriBuilder(DefaultRemoteObjectScheme, mUri.Host, DefaultRemoteObjectPort, DefaultRemoteObjectPath);
             ShareServer.ServerLibrary.ServerConfiguration remoteObject = (ShareServer.ServerLibrary.ServerConfiguration)Activator.GetObject(typeof(ShareServer.ServerLibrary.ServerConfiguration), builder.Uri.ToString());
             //cek if aliasname and path are exist
-            ServerConfiguration Client = new ServerConfiguration(new Uri(ShareServerScheme + @"://" + "localhost"));
+            ServerConfiguration Client = new ServerConfiguration(mUri);
             foreach (ShareServer.ClientLibrary.SharedFolder sharedFolder in Client.GetSharedFolders())
             {
-                if (sharedFolder.AliasName == aliasName)
+                if (sharedFolder.AliasName == aliasName.ToLower())
                 {
-                    if (sharedFolder.FullPath == value)
+                    if (sharedFolder.FullPath == value.ToLower())
                     {
                         Interaction.MsgBox("Alias name and path already exist.", MsgBoxStyle.Exclamation);
                         return;
                     }
                     else
                     {
-                        MsgBoxResult answer = Interaction.MsgBox("Alias name already exist. Do you want to change path?", MsgBoxStyle.YesNo | MsgBoxStyle.Critical | MsgBoxStyle.Question);
+                        MsgBoxResult answer = Interaction.MsgBox("Alias name already exist. Do you want to change path?", MsgBoxStyle.YesNo | MsgBoxStyle.Question);
                         if (answer == MsgBoxResult.No)
                             return;
                     }

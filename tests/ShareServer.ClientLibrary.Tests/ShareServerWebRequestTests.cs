@@ -46,6 +46,9 @@ namespace ShareServer.ClientLibrary.Tests
 
             Assert.Equal(5, response.ContentLength);
             Assert.Equal("alpha", Read(response));
+
+            File.WriteAllText(Path.Combine(mFullPath, "caf\u00e9.txt"), "gamma");
+            Assert.Equal("gamma", Read(Create("caf%C3%A9.txt", null).GetResponse()));
         }
 
         [Fact]

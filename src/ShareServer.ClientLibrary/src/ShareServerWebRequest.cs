@@ -181,12 +181,7 @@ namespace ShareServer.ClientLibrary
         private string ObtainRealUrl(string stringSource)
         {
             XLoggerMethods.WriteInfo("ObtainReallURl:" + stringSource);
-            string val = "";
-            int x = 0;
-            while (x < stringSource.Length)
-            {
-                val = val + Uri.HexUnescape(stringSource, ref x).ToString();
-            }
+            string val = Uri.UnescapeDataString(stringSource);
             return val;
         }
         #endregion
