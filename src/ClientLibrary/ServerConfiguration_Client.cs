@@ -47,12 +47,12 @@ namespace ShareServer.ClientLibrary
             UriBuilder builder = new UriBuilder(DefaultRemoteObjectScheme, mUri.Host, DefaultRemoteObjectPort, DefaultRemoteObjectPath);
             ShareServer.ServerLibrary.ServerConfiguration remoteObject = (ShareServer.ServerLibrary.ServerConfiguration)Activator.GetObject(typeof(ShareServer.ServerLibrary.ServerConfiguration), builder.Uri.ToString());
             //cek if aliasname and path are exist
-            ServerConfiguration Client = new ServerConfiguration(mUri);
-            foreach (ShareServer.ClientLibrary.SharedFolder sharedFolder in Client.GetSharedFolders())
+            SharedFolder folder = new SharedFolder(value, aliasName);
+            foreach (ShareServer.ClientLibrary.SharedFolder sharedFolder in GetSharedFolders())
             {
-                if (sharedFolder.AliasName == aliasName.ToLower())
+                if (sharedFolder.AliasName == folder.AliasName)
                 {
-                    if (sharedFolder.FullPath == value.ToLower())
+                    if (sharedFolder.FullPath == folder.FullPath)
                     {
                         Interaction.MsgBox("Alias name and path already exist.", MsgBoxStyle.Exclamation);
                         return;
