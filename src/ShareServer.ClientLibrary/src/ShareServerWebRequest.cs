@@ -60,9 +60,9 @@ namespace ShareServer.ClientLibrary
             {
                 registered = WebRequest.RegisterPrefix(ShareServerScheme, new ShareServerWebRequestCreator());
             }
-            catch (Exception Exception)
+            catch (Exception exception)
             {
-                XLoggerMethods.WriteError(Exception, false);
+                XLoggerMethods.WriteError(exception, false);
             }
             return registered;
         }
