@@ -146,26 +146,25 @@ namespace ShareServer.ClientLibrary
                 {
                     mMethod = MethodGetFile;
                 }
-                string method = this.mMethod;
-                if (method == MethodPutFile)
+                if (mMethod == MethodPutFile)
                 {
-                    FileData FileData = new FileData();
-                    FileData.FilePath = ObtainRealUrl(mUri.AbsolutePath.Substring(1));
-                    FileData.Bytes = mRequestStream.ToArray();
-                    remoteObject.PutFile(FileData);
+                    FileData fileData = new FileData();
+                    fileData.FilePath = ObtainRealUrl(mUri.AbsolutePath.Substring(1));
+                    fileData.Bytes = mRequestStream.ToArray();
+                    remoteObject.PutFile(fileData);
                     return new ShareServerWebResponse(mUri);
                 }
-                else if (method == MethodGetFile || method == MethodAlternativeGetFile)
+                else if (mMethod == MethodGetFile || mMethod == MethodAlternativeGetFile)
                 {
                     FileData fileData = remoteObject.GetFile(ObtainRealUrl(mUri.AbsolutePath.Substring(1)), false);
                     return new ShareServerWebResponse(mUri, fileData);
                 }
-                else if (method == MethodDeleteFile || method == MethodAlternativeDeleteFile)
+                else if (mMethod == MethodDeleteFile || mMethod == MethodAlternativeDeleteFile)
                 {
                     remoteObject.DeleteFile(ObtainRealUrl(mUri.AbsolutePath.Substring(1)));
                     return new ShareServerWebResponse(mUri);
                 }
-                else if (method == MethodPurgeDirectory)
+                else if (mMethod == MethodPurgeDirectory)
                 {
                     remoteObject.PurgeDirectory(ObtainRealUrl(mUri.AbsolutePath.Substring(1)));
                     return new ShareServerWebResponse(mUri);
@@ -181,8 +180,7 @@ namespace ShareServer.ClientLibrary
         private string ObtainRealUrl(string stringSource)
         {
             XLoggerMethods.WriteInfo("ObtainReallURl:" + stringSource);
-            string val = Uri.UnescapeDataString(stringSource);
-            return val;
+            return Uri.UnescapeDataString(stringSource);
         }
         #endregion
 
